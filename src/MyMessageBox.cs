@@ -13,8 +13,12 @@ namespace BrariFen
         {
             get
             {
-                object ver = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\Internet Explorer").GetValue("Version");
-                object svcVer = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\Internet Explorer").GetValue("svcVersion");
+                object ver, svcVer;
+                using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\Internet Explorer"))
+                {
+                    ver = key.GetValue("Version");
+                    svcVer = key.GetValue("svcVersion");
+                }
                 // svcVersion is preferred when present; otherwise the Version value is returned.
                 if (svcVer != null)
                     return svcVer.ToString();
