@@ -99,7 +99,7 @@ namespace BrariFen
             }
             GetWindowRect(handle,ref rect );
             int width = rect.right - rect.left;
-            int height = rect.bottm - rect.top;
+            int height = rect.bottom - rect.top;
             // Subtracting half the size centres the box: a 300 by 150 box at (500, 400) goes to
             // (350, 325). Width and height are kept unchanged.
             MoveWindow(handle,windowState.x - width/2,windowState.y- height/2,width,height,true);//change window point
@@ -128,6 +128,6 @@ namespace BrariFen
         public int left;
         public int top;
         public int right;
-        public int bottm;
+        public int bottom;
     }
 }
