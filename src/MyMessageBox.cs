@@ -111,11 +111,11 @@ namespace BrariFen
         public string caption;
         public int x;
         public int y;
-        public State(string c, int x1, int y1)
+        public State(string caption, int x, int y)
         {
-            caption = c;
-            x = x1;
-            y = y1;
+            this.caption = caption;
+            this.x = x;
+            this.y = y;
         }
     }
 
